@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Bradador.Core
+{
+	/// <summary>
+	/// Attribute help class for visibility attribute.
+	/// </summary>
+	public class FlagEnumAttribute : PropertyAttribute { }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "BuSanDeHunPo", menuName = "CardPlay/BuSanDeHunPo")]
+public class BuSanDeHunPo : CardPlay
+{
+    public override void RealPlay()
+    {
+        // Increments the counter first, then searches history from newest to oldest for the latest
+        // card that is not consumed and replays it.
+        CounterHandler.Instance.dealThisTurnCounter_BuSanDeHunPo.AddOne();
+        int num = PlayerState.Instance.CardHistoryEver.Count - 1;
+        CardBase card = PlayerState.Instance.CardHistoryEver[num--];
+        while (card.IsComsumed && num >= 0)
+        {
+            card = PlayerState.Instance.CardHistoryEver[num--];
+        }
+        if(num >= 0)
+        {
+            Skill.PlayCard(card);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using DG.Tweening;
+using Random = UnityEngine.Random;
+
+[CreateAssetMenu(fileName = "等价交换", menuName = "CardPlay/恶魔/等价交换")]
+public class DengJiaJiaoHuan : CardPlay
+{
+    public CardBase card;
+
+
+    /// <summary>
+    /// Three random hand discards, then one free play each from hand, draw pile and discard pile.
+    /// Every source must be non-empty when it is reached.
+    /// </summary>
+    public override void RealPlay()
+    {
+        for (int i = 3; i > 0; i--)
+        {
+            Skill.DiscardCardInChosenCards(GameController.Instance.HandCards.ToArray());
+        }
+        Skill.PlayCardInChosenCards(GameController.Instance.HandCards.ToArray());
+        Skill.PlayCardInChosenCards(GameController.Instance.DrawPile.ToArray());
+        Skill.PlayCardInChosenCards(GameController.Instance.DiscardPile.ToArray());
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "随遇稳定器Buff", menuName = "CardPlay/地精/随遇稳定器Buff")]
+public class SuiYuWenDingQi_Buff : CardPlay
+{
+    public override void RealPlay()
+    {
+        int curHeresy = PlayerState.Instance.Heresy;
+    }
+}
