@@ -39,6 +39,10 @@ public class FloodEvent : EventBase
         FunctionHandler.Instance.FloodRound?.Invoke();
         // The flood callback runs before the water rises, and the extra change is added to it.
         Skill.ChangeFlood(FloodUpCount + ExtraBounsController.Instance.extraFloodChange);
+        if (GameController.Instance.curGameState == GameState.Over)
+        {
+            return;
+        }
         CounterHandler.Instance.dealAfterFloodCounter.Init();
         CounterHandler.Instance.diffRacesPlanAfterFloodCounter.Init();
         // This switches to Play inside EventStart, so the next rise below is set after the play

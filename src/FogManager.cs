@@ -1,8 +1,6 @@
 using Bradador.Core;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Rendering;
-using UnityEngine.Rendering.Universal;
 
 /// <summary>
 /// Off is 0, so a default or unset value means no fog.

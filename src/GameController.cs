@@ -139,8 +139,14 @@ public class GameController : MonoBehaviour
     /// </summary>
     public void PlayHandCard(int index)
     {
-        Skill.PlayCard(HandCards[index]);
-        Skill.DiscardHandCard(index, true);
+        CardBase card = HandCards[index];
+        Skill.PlayCard(card);
+        // The effect may have drawn or discarded, so the card is discarded from where it is now.
+        index = HandCards.IndexOf(card);
+        if (index >= 0)
+        {
+            Skill.DiscardHandCard(index, true);
+        }
     }
 
     /// <summary>

@@ -33,5 +33,6 @@ public class GamePlayEvent : EventBase
         // The floor is worked out before the end-round callbacks run.
         TowerController.Instance.CalFloor(false);
         FunctionHandler.Instance.EndRound?.Invoke();
+        CounterHandler.Instance.TurnEnd();
     }
 }

@@ -164,8 +164,8 @@ public class Skill
     }
 
     /// <summary>
-    /// isNormal false marks an effect-driven discard, which fires DiscardCard and counts toward the
-    /// turn counter. Canvas and hand are removed by the same index.
+    /// isNormal false marks an effect-driven discard, which fires DiscardCard, counts toward the
+    /// turn counter and runs the card's BeDiscardPlay. Canvas and hand are removed by the same index.
     /// </summary>
     public static void DiscardHandCard(int index,bool isNormal)
     {
@@ -183,6 +183,10 @@ public class Skill
         for (int i = index; i < GameController.Instance.HandCards.Count; i++)
         {
           PlayCanvasController.Instance.Cards[i].GetComponent<HandCard>().Index = i;  
+        }
+        if (!isNormal && card.IsBeDiscard)
+        {
+            card.BeDiscardPlay.RealPlay();
         }
     }
     public static void DarwCard(int count)
@@ -229,11 +233,16 @@ public class Skill
         {
             count += ExtraBounsController.Instance.extraFloodUp;
             // Flood 3, count 2 and extra 1 flood floors 4..6, ending at curFlood 6 and firing each
-            // floor's DrownFloorPlay. FloorList must reach the new level.
+            // floor's DrownFloorPlay. A rise past the top floor ends the game there.
             int preFloodCount = TowerController.Instance.curFlood + 1;
             int curFloodCount = TowerController.Instance.curFlood + count;
             for (int i = preFloodCount; i <= curFloodCount; i++)
             {
+                if (i >= TowerController.Instance.FloorList.Count)
+                {
+                    GameController.Instance.ChangeState(GameState.Over);
+                    return;
+                }
                 TowerController.Instance.curFlood += 1;
                 if (TowerController.Instance.FloorList[i].floor.DrownFloor)
                 {
