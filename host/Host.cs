@@ -147,7 +147,7 @@ public static class Host
     public static string Screen()
     {
         var s = new StringBuilder("== screen ==\n");
-        foreach (var group in Live<Text>().Where(t => t.text != "").GroupBy(t => t.transform.parent))
+        foreach (var group in Live<Text>().Where(t => !string.IsNullOrEmpty(t.text)).GroupBy(t => t.transform.parent))
             s.Append(group.Key == null ? "" : Path(group.Key) + ": ")
              .AppendLine(string.Join(", ", group.Select(t => t.name + "=" + t.text.Replace("\n", " "))));
         foreach (var slider in Live<Slider>())

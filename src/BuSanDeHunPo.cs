@@ -9,6 +9,7 @@ public class BuSanDeHunPo : CardPlay
         // card that is not consumed and replays it.
         CounterHandler.Instance.dealThisTurnCounter_BuSanDeHunPo.AddOne();
         int num = PlayerState.Instance.CardHistoryEver.Count - 1;
+        if (num < 0) return;
         CardBase card = PlayerState.Instance.CardHistoryEver[num--];
         while (card.IsComsumed && num >= 0)
         {

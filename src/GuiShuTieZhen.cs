@@ -8,13 +8,13 @@ public class GuiShuTieZhen : CardPlay
     public int num;
 
     /// <summary>
-    /// Only cards with a nonzero LevelUpId count. The loop repeats until num upgrades happen, so
-    /// the hand must hold enough of them.
+    /// Only cards with a nonzero LevelUpId count. The loop repeats until num upgrades happen or no
+    /// upgradable card is left.
     /// </summary>
     public override void RealPlay()
     {
         CardBase[] cards = GameController.Instance.HandCards.ToArray();
-        for (int i = num; i > 0; i--)
+        for (int i = num; i > 0 && System.Array.Exists(cards, c => c.LevelUpId != 0); i--)
         {
             int index = Random.Range(0, cards.Length);
             if (cards[index].LevelUpId != 0)

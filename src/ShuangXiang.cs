@@ -7,11 +7,11 @@ public class ShuangXiang : CardPlay
     public int buffTriggerTimes;
     public override void RealPlay()
     {
-        // Re-fires every EndRound listener buffTriggerTimes times, and throws if none is
-        // subscribed.
+        // Re-fires every EndRound listener buffTriggerTimes times; with none subscribed it does
+        // nothing.
         for (int i = 0; i < buffTriggerTimes; i++)
         {
-            FunctionHandler.Instance.EndRound.Invoke();
+            FunctionHandler.Instance.EndRound?.Invoke();
         }
 
 
