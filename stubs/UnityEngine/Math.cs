@@ -1,5 +1,5 @@
 // Stand-in for Unity's value types and static helpers: Vector2, Vector3, Mathf, Random (seeded by
-// InitState; the int Range excludes its max), Time, Screen (1920 x 1080), Input.GetKey with the
+// InitState; the int Range excludes its max), Time, Screen (1920 wide), Input.GetKey with the
 // keys the host holds, and Debug/print to standard output. Written from the game's calls.
 using System;
 using System.Collections.Generic;
@@ -76,7 +76,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width => 1920;
-        public static int height => 1080;
     }
 
     public enum KeyCode { A, D, S, W }
