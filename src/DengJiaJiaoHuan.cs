@@ -10,17 +10,17 @@ public class DengJiaJiaoHuan : CardPlay
 
     /// <summary>
     /// Three random hand discards, then one free play each from hand, draw pile and discard pile.
-    /// Every source must be non-empty when it is reached.
+    /// An empty source is skipped.
     /// </summary>
     public override void RealPlay()
     {
-        for (int i = 3; i > 0; i--)
+        for (int i = 3; i > 0 && GameController.Instance.HandCards.Count > 0; i--)
         {
             Skill.DiscardCardInChosenCards(GameController.Instance.HandCards.ToArray());
         }
-        Skill.PlayCardInChosenCards(GameController.Instance.HandCards.ToArray());
-        Skill.PlayCardInChosenCards(GameController.Instance.DrawPile.ToArray());
-        Skill.PlayCardInChosenCards(GameController.Instance.DiscardPile.ToArray());
+        if (GameController.Instance.HandCards.Count > 0) Skill.PlayCardInChosenCards(GameController.Instance.HandCards.ToArray());
+        if (GameController.Instance.DrawPile.Count > 0) Skill.PlayCardInChosenCards(GameController.Instance.DrawPile.ToArray());
+        if (GameController.Instance.DiscardPile.Count > 0) Skill.PlayCardInChosenCards(GameController.Instance.DiscardPile.ToArray());
     }
 
 }

@@ -19,7 +19,7 @@ public class DuiDieChengZhai : CardPlay
         // gives one coin flip.
         foreach (TowerController.TowerFloor towerFloor in TowerController.Instance.FloorList)
         {
-            if (Skill.GetCard(towerFloor.floor.card_id).RaceType == RaceType.Rat)
+            if (Skill.GetCard(towerFloor.floor.card_id)?.RaceType == RaceType.Rat)
             {
                 num++;
             }

@@ -166,15 +166,11 @@ public class GameController : MonoBehaviour
         }
 
         //打乱
-        DrawPile.Sort((CardBase x, CardBase y) => 
-        { 
-            // Sort with a random comparer gives an uneven shuffle and can give inconsistent
-            // comparisons.
-            float result = 0.5f - UnityEngine.Random.Range(0f, 1f);//打乱的密集程度
-            if (result > 0) return 1;
-            else if (result == 0) return 0;
-            else return -1;
-        });
+        for (int i = DrawPile.Count - 1; i > 0; i--)
+        {
+            int j = UnityEngine.Random.Range(0, i + 1);
+            (DrawPile[i], DrawPile[j]) = (DrawPile[j], DrawPile[i]);
+        }
     }
 
     /// <summary>

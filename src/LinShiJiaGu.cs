@@ -9,7 +9,7 @@ public class LinShiJiaGu : CardPlay
     {
         // Extends only the latest played card's floor, and only when that floor is set to be
         // destroyed after some rounds.
-        if (PlayerState.Instance.CardHistoryEver[PlayerState.Instance.CardHistoryEver.Count - 1].FloorBuilding.DestroyAfterRounds == true)
+        if (PlayerState.Instance.CardHistoryEver[PlayerState.Instance.CardHistoryEver.Count - 1].FloorBuilding?.DestroyAfterRounds == true)
         {
             PlayerState.Instance.CardHistoryEver[PlayerState.Instance.CardHistoryEver.Count - 1].FloorBuilding.DestroyAfterRoundsCount += count;
         }

@@ -7,11 +7,11 @@ public class YiYiHuanEr_Discard : CardPlay
     public int Gold;
 
     /// <summary>
-    /// The discard comes before the gold, and the hand must not be empty.
+    /// The discard comes before the gold; an empty hand discards nothing.
     /// </summary>
     public override void RealPlay()
     {
-        Skill.DiscardCardInChosenCards(GameController.Instance.HandCards.ToArray());
+        if (GameController.Instance.HandCards.Count > 0) Skill.DiscardCardInChosenCards(GameController.Instance.HandCards.ToArray());
         Skill.ChangeGold(Gold);
     }
 

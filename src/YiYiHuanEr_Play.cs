@@ -4,12 +4,12 @@ using UnityEngine;
 public class YiYiHuanEr_Play : CardPlay
 {
     /// <summary>
-    /// Each pick uses the current hand, so the two discards hit different slots. The hand needs at
-    /// least two cards.
+    /// Each pick uses the current hand, so the two discards hit different slots. It stops early when
+    /// the hand runs out.
     /// </summary>
     public override void RealPlay()
     {
-        for (int i = 2; i >0; i--)
+        for (int i = 2; i >0 && GameController.Instance.HandCards.Count > 0; i--)
         {
             Skill.DiscardCardInChosenCards(GameController.Instance.HandCards.ToArray());
         }

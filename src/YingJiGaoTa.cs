@@ -8,11 +8,12 @@ public class YingJiGaoTa : CardPlay
     public int Gold;
     public CardBase card;
     /// <summary>
-    /// card must be in the discard pile. Otherwise the index equals Count and RemoveAt throws.
+    /// Takes a card with card's id out of the discard pile; with none there only the gold is given.
     /// </summary>
     public override void RealPlay()
     {
         Skill.ChangeGold(Gold);
+        if (Skill.GetIndexInDiscardPile(card) == GameController.Instance.DiscardPile.Count) return;
         GameController.Instance.DiscardPile.RemoveAt(Skill.GetIndexInDiscardPile(card));
         Skill.PutCardIntoHandCards(card);
     }
