@@ -157,8 +157,8 @@ public static class Host
         {
             s.AppendLine($"state {game.curGameState}, round {game.CurRound}, spend {game.CurSpend}/{game.MaxSpend}, draw pile {game.DrawPile.Count}, discard pile {game.DiscardPile.Count}");
             var cards = PlayCanvasController.Instance.Cards;
-            s.AppendLine("hand: " + string.Join(" | ", cards.Select((c, i) =>
-                $"[{i}] {Card(c)} (spend {game.HandCards[i].GetRealSpend()}, heresy {game.HandCards[i].GetRealHeresy()}, scale {Num(c.transform.localScale.x)})")));
+            s.AppendLine("hand: " + string.Join(" | ", cards.Select((c, i) => $"[{i}] {Card(c)} (" + (i < game.HandCards.Count
+                ? $"spend {game.HandCards[i].GetRealSpend()}, heresy {game.HandCards[i].GetRealHeresy()}, " : "") + $"scale {Num(c.transform.localScale.x)})")));
         }
         foreach (var view in Views())
         {

@@ -20,7 +20,14 @@ public class GuiShuTieZhen : CardPlay
             if (cards[index].LevelUpId != 0)
             {
                 Skill.PutCardIntoHandCards(Skill.GetCard(cards[index].LevelUpId));
-                GameController.Instance.HandCards.RemoveAt(index);
+                // The old card leaves the hand with its face, and the faces after it are renumbered.
+                int handIndex = GameController.Instance.HandCards.IndexOf(cards[index]);
+                GameController.Instance.HandCards.RemoveAt(handIndex);
+                PlayCanvasController.Instance.RemoveCard(handIndex);
+                for (int j = handIndex; j < GameController.Instance.HandCards.Count; j++)
+                {
+                    PlayCanvasController.Instance.Cards[j].GetComponent<HandCard>().Index = j;
+                }
                 // Swap-remove: the last entry fills the slot and the array shrinks, so the
                 // snapshot never offers a card twice.
                 cards[index] = cards[cards.Length - 1];

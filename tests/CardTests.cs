@@ -186,6 +186,9 @@ public class CardTests : Play
         Deal("GuiShuTieZhen", "Build1", "ChangeHeresy");
         Run("play 0");
         Assert.Equal(new[] { 6, 104 }, Game.HandCards.Select(c => c.card_id).OrderBy(id => id));
+        Assert.Equal(2, PlayCanvasController.Instance.Cards.Count);
+        Run("play 1");
+        Assert.Equal(2, Tower.curFloor);
         Hand(Named("GuiShuTieZhen"), Named("ChangeHeresy"));
         Run("play 0");
         Assert.Equal(6, Game.HandCards.Single().card_id);
