@@ -35,7 +35,6 @@ namespace UnityEngine
         public static implicit operator bool(Object exists) => !IsNull(exists);
         public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
 
         /// <summary>
         /// Copies the serialized fields. A GameObject (or a component's GameObject) is copied with its
