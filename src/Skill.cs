@@ -319,7 +319,7 @@ public class Skill
 
     /// <summary>
     /// List.Remove drops only the first occurrence, so at most one copy goes from each place and
-    /// the result is 0..3.
+    /// the result is 0..3. A hand card leaves with its face, and the faces after it are renumbered.
     /// </summary>
     public static int RemoveCardInAllPlace(CardBase card)
     {
@@ -327,8 +327,17 @@ public class Skill
         int CountOld = 0;
 
        CountOld =  GameController.Instance.HandCards.Count;
+        int handIndex = GameController.Instance.HandCards.IndexOf(card);
         GameController.Instance.HandCards.Remove(card);
         removeTimes+= (CountOld - GameController.Instance.HandCards.Count);
+        if (handIndex >= 0)
+        {
+            PlayCanvasController.Instance.RemoveCard(handIndex);
+            for (int i = handIndex; i < GameController.Instance.HandCards.Count; i++)
+            {
+                PlayCanvasController.Instance.Cards[i].GetComponent<HandCard>().Index = i;
+            }
+        }
 
         CountOld = 0;
         CountOld = GameController.Instance. DrawPile.Count;

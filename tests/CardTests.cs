@@ -70,6 +70,16 @@ public class CardTests : Play
         Run("play 0");
         Assert.Equal(gold + 1, Player.Gold);
         Assert.Equal(2, Game.HandCards.Single().card_id);
+
+        // 化虚为实 adds the soul, 乾坤倒转 removes it from the hand with its face.
+        Hand(Named("HuaXuWeiShi"));
+        Run("play 0");
+        Skill.PutCardIntoHandCards(Object.Instantiate(Named("Build1")));
+        Skill.PutCardIntoHandCards(Object.Instantiate(Named("QianKunDaoZhuan")));
+        Run("play 2");
+        Assert.Equal(Game.HandCards.Select(c => c.card_id), PlayCanvasController.Instance.Cards.Select(f => f.GetComponent<CardDetailShow>().card_id));
+        Run("play 0");
+        Assert.Empty(PlayCanvasController.Instance.Cards);
     }
 
     [Fact]
