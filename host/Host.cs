@@ -16,6 +16,9 @@ using UnityEngine.UI;
 /// </summary>
 public static class Host
 {
+    /// <summary>The commands that click the play screen, which the end screen's Mask covers.</summary>
+    static readonly string[] PlayScreen = { "play", "right", "hover", "leave", "end", "draw", "discard", "deck" };
+
     public const string Commands = "start | play N | right N | hover N | leave N | end | draw | discard | deck | close | restart | drag X Y | scroll D | key W|A|S|D N | wait N | quit";
 
     public static void Main()
@@ -61,6 +64,7 @@ public static class Host
         float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
         try
         {
+            if (Array.IndexOf(PlayScreen, w[0]) >= 0 && Live<EndCanvasController>().Any()) return "the end screen covers the play screen";
             switch (w[0])
             {
                 case "start": return Click("StartCanvas", "Mask");

@@ -114,6 +114,9 @@ public class GameLoopTests : Play
         Assert.Contains("[sound] ShangDiXiao", log);
         Assert.Contains(Engine.Objects, g => g.GetComponent<EndCanvasController>() != null);
         Assert.False(Host.Run("end"));
+        Hand(Gold);
+        Assert.Contains("refused: the end screen covers the play screen", Run("play 0"));
+        Assert.Single(Game.HandCards);
         var old = Game;
         Run("restart");
         Assert.True(old == null);
