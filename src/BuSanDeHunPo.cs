@@ -15,7 +15,7 @@ public class BuSanDeHunPo : CardPlay
         {
             card = PlayerState.Instance.CardHistoryEver[num--];
         }
-        if(num >= 0)
+        if(!card.IsComsumed)
         {
             Skill.PlayCard(card);
         }

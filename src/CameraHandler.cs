@@ -105,7 +105,7 @@ public class CameraHandler : MonoBehaviour
         // does not jump.
         if (RadiusTweener != null&& RadiusTweener.IsPlaying())
         {
-            RadiusTweener.Pause();
+            RadiusTweener.Kill();
             RadiusTweener = DOTween.To(
     (float curValue) =>
     {

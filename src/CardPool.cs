@@ -52,17 +52,19 @@ public class CardPool : MonoBehaviour
     // move unused and assign enabled
     private void update_card()
     {
-        // When every pooled face is in use, nothing is refreshed, not even card data.
-        if (unused_cards.Count == 0)
+        // When every pooled face is in use and the hand does not shrink, no face is added, but
+        // the shown faces are still refreshed.
+        if (unused_cards.Count == 0 && game_controller.HandCards.Count >= enabled_cards.Count)
         {
+            update_card_display();
             return;
         }
 
         // Enables or disables faces from the front of the lists until enabled_cards matches the
-        // hand count, so update_card_display indexes in step with HandCards.
+        // hand count or the pool runs out, so update_card_display indexes in step with HandCards.
         if (game_controller.HandCards.Count > enabled_cards.Count)
         {
-            int diff = game_controller.HandCards.Count - enabled_cards.Count;
+            int diff = Mathf.Min(game_controller.HandCards.Count - enabled_cards.Count, unused_cards.Count);
             for (int i = 0; i < diff; ++i)
             {
                 enabled_cards.Add(unused_cards[0]);
@@ -88,9 +90,9 @@ public class CardPool : MonoBehaviour
 
     private void update_card_display()
     {
-        // setup card data
+        // setup card data, for as many hand cards as there are faces
         int index = 0;
-        foreach (CardBase card in game_controller.HandCards)
+        foreach (CardBase card in game_controller.HandCards.Take(enabled_cards.Count))
         {
             enabled_cards[index].GetComponent<Cardface>().update_card_face(card);
             index++;

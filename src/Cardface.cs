@@ -57,6 +57,7 @@ public class Cardface : MonoBehaviour
     void init_racetype_table()
     {
         racetype_table.Add(RaceType.Human, "人类");
+        racetype_table.Add(RaceType.Elf, "精灵");
         racetype_table.Add(RaceType.Goblin, "地精");
         racetype_table.Add(RaceType.Troll, "巨魔");
         racetype_table.Add(RaceType.Rat, "鼠人");

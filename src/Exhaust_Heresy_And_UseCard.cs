@@ -9,9 +9,11 @@ public class Exhaust_Heresy_And_UseCard : CardPlay
     public override void RealPlay()
     {
         int heresy = PlayerState.Instance.Heresy;
+        stop = false;
         FunctionHandler.Instance.DestroyFloor += DestroyFloorStopBuild;
         // Builds once per point of heresy held at the start, and stops early once a floor
-        // destruction event sets stop. Heresy is then zeroed by subtracting its current value.
+        // destruction event of this play sets stop. Heresy is then zeroed by subtracting its
+        // current value.
         for (int i = heresy; i > 0; i--)
         {
             if (stop)
@@ -20,6 +22,7 @@ public class Exhaust_Heresy_And_UseCard : CardPlay
             }
             Skill.Build(card);
         }
+        FunctionHandler.Instance.DestroyFloor -= DestroyFloorStopBuild;
         Skill.ChangeHeresy(-PlayerState.Instance.Heresy);
     }
     public void DestroyFloorStopBuild()

@@ -11,7 +11,8 @@ public class NiuDanTa : CardPlay
     public override void RealPlay()
     {
         // The max is exclusive, so the odds are 1 in (chance-1); chance 2 always consumes the
-        // card.
+        // card. Each play rolls anew on the shared card.
+        card.IsComsumed = false;
         if (Random.Range(1, chance) == 1)
         {
             card.IsComsumed = true;

@@ -241,7 +241,7 @@ public class PlayCanvasController : MonoBehaviour
 
 
     /// <summary>
-    /// If an earlier count-up is still running it is paused and the new tween starts from the last
+    /// If an earlier count-up is still running it is killed and the new tween starts from the last
     /// shown value rather than startValue, so the number never jumps back. The same pattern repeats
     /// in every Update method below; each tween lasts one second.
     /// </summary>
@@ -249,7 +249,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (DeterminationTextTweener != null && DeterminationTextTweener.IsPlaying())
         {
-            DeterminationTextTweener.Pause();
+            DeterminationTextTweener.Kill();
             DeterminationTextTweener = DOTween.To(
             (float curValue) =>
             {
@@ -274,7 +274,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (GoldTextTweener != null && GoldTextTweener.IsPlaying())
         {
-            GoldTextTweener.Pause();
+            GoldTextTweener.Kill();
             GoldTextTweener = DOTween.To(
             (float curValue) =>
             {
@@ -297,7 +297,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (NextHeightTextTweener != null && NextHeightTextTweener.IsPlaying())
         {
-            NextHeightTextTweener.Pause();
+            NextHeightTextTweener.Kill();
             NextHeightTextTweener = DOTween.To(
             (float curValue) =>
             {
@@ -320,7 +320,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (NextRoundTextTweener != null && NextRoundTextTweener.IsPlaying())
         {
-            NextRoundTextTweener.Pause();
+            NextRoundTextTweener.Kill();
             NextRoundTextTweener = DOTween.To(
             (float curValue) =>
             {
@@ -351,7 +351,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (BuildSliderTweener != null && BuildSliderTweener.IsPlaying())
         {
-            BuildSliderTweener.Pause();
+            BuildSliderTweener.Kill();
             BuildSliderTweener = DOTween.To(
             (float curValue) =>
             {
@@ -374,7 +374,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (FloodSliderTweener != null && FloodSliderTweener.IsPlaying())
         {
-            FloodSliderTweener.Pause();
+            FloodSliderTweener.Kill();
             FloodSliderTweener = DOTween.To(
             (float curValue) =>
             {
@@ -397,7 +397,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (DrownSliderTweener != null && DrownSliderTweener.IsPlaying())
         {
-            DrownSliderTweener.Pause();
+            DrownSliderTweener.Kill();
             DrownSliderTweener = DOTween.To(
             (float curValue) =>
             {
@@ -420,7 +420,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (HeresySliderTweener != null && HeresySliderTweener.IsPlaying())
         {
-            HeresySliderTweener.Pause();
+            HeresySliderTweener.Kill();
             HeresySliderTweener = DOTween.To(
             (float curValue) =>
             {
@@ -443,7 +443,7 @@ public class PlayCanvasController : MonoBehaviour
     {
         if (HeresyTextTweener != null && HeresyTextTweener.IsPlaying())
         {
-            HeresyTextTweener.Pause();
+            HeresyTextTweener.Kill();
             HeresyTextTweener = DOTween.To(
             (float curValue) =>
             {

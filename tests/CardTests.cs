@@ -45,6 +45,23 @@ public class CardTests : Play
         Run("end");
         Assert.Equal(5, Player.Heresy);
         Assert.Equal(2, timed.DestroyAfterRoundsCount);
+
+        // 经济基础 stops at a collapse, and its next play builds again.
+        Hand(Named("JingJiJiChu"), Named("JingJiJiChu"));
+        Game.CurSpend = 6;
+        Skill.SetHeresy(100);
+        Run("play 0");
+        int height = Tower.curFloor;
+        Skill.SetHeresy(3);
+        Run("play 0");
+        Assert.Equal(height + 3, Tower.curFloor);
+
+        // 扭蛋塔 rolls anew on each play, so an earlier hit does not stay on the card.
+        var niuDanTa = Named("NiuDanTa");
+        niuDanTa.IsComsumed = true;
+        Hand(Enumerable.Repeat(niuDanTa, 10).ToArray());
+        Game.CurSpend = 10;
+        Assert.Contains(false, Enumerable.Range(0, 10).Select(_ => { Run("play 0"); return niuDanTa.IsComsumed; }).ToList());
     }
 
     [Fact]
@@ -80,6 +97,21 @@ public class CardTests : Play
         Assert.Equal(Game.HandCards.Select(c => c.card_id), PlayCanvasController.Instance.Cards.Select(f => f.GetComponent<CardDetailShow>().card_id));
         Run("play 0");
         Assert.Empty(PlayCanvasController.Instance.Cards);
+
+        // 轮回塔 moves a card from the hand, the draw pile and the discard pile: none is copied.
+        Hand(Named("LunHuiTa"), Named("Build1"));
+        int cards = Game.HandCards.Count + Game.DrawPile.Count + Game.DiscardPile.Count;
+        Game.CurSpend = 5;
+        Run("play 0");
+        Assert.Equal(cards, Game.HandCards.Count + Game.DrawPile.Count + Game.DiscardPile.Count);
+        Assert.Equal(Game.HandCards.Select(c => c.card_id), PlayCanvasController.Instance.Cards.Select(f => f.GetComponent<CardDetailShow>().card_id));
+
+        // 不散的魂魄 replays the newest card that is not consumed, also when it is the oldest in the history.
+        Player.CardHistoryEver.Clear();
+        Hand(Named("GetGold"), Named("BuSanDeHunPo"));
+        gold = Player.Gold;
+        Run("play 0", "play 0");
+        Assert.Equal(gold + 4, Player.Gold);
     }
 
     [Fact]

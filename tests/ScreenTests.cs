@@ -58,6 +58,18 @@ public class ScreenTests : Play
         var names = Engine.Objects.Where(g => g && g.activeInHierarchy && g.GetComponent<Cardface>() != null)
             .Select(g => g.transform.Find("Name").GetComponent<UnityEngine.UI.Text>().text).Where(t => t != "");
         Assert.Equal(Game.HandCards.Select(c => c.Name), names);
+
+        // With every pooled face in use, a play still takes a face away and the others show the hand.
+        Hand(Enumerable.Range(0, 32).Select(i => i % 2 == 0 ? Card<Get_Gold>() : Card<Change_Determination>()).ToArray());
+        Run("wait 1", "play 0");
+        Assert.Equal(Game.HandCards.Select(c => c.Name), names);
+
+        // An elf card shows its race.
+        var elf = Object.Instantiate(Card<Get_Gold>());
+        elf.RaceType = RaceType.Elf;
+        Hand(elf);
+        Run("wait 1");
+        Assert.Equal("精灵", Engine.Objects.Single(g => g && g.activeInHierarchy && g.GetComponent<Cardface>() != null).transform.Find("Race").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     [Fact]

@@ -13,7 +13,7 @@ namespace DG.Tweening
         internal bool playing = true;
 
         public bool IsPlaying() => playing;
-        public void Pause() => playing = false;
+        public void Kill() => playing = false;
 
         internal void Step(float deltaTime)
         {

@@ -38,6 +38,7 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
         public static int Abs(int value) => Math.Abs(value);
         public static float Min(float a, float b) => Math.Min(a, b);
+        public static int Min(int a, int b) => Math.Min(a, b);
         public static float Floor(float f) => (float)Math.Floor(f);
         /// <summary>Halves round to even, as in Unity: 2.5 gives 2.</summary>
         public static int RoundToInt(float f) => (int)Math.Round(f);
