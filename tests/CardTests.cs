@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11-17: the card families played from the hand; then the rules they rest on.</summary>
+/// <summary>The card families played from the hand; then the rules they rest on.</summary>
 public class CardTests : Play
 {
     static CardBase Named(string name) => Resources.Load<CardBase>("Card/" + name);

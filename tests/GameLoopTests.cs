@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-10: start, rounds, plays, the flood, game over, reshuffle, building, collapse, the tower's round end.</summary>
+/// <summary>Start, rounds, plays, the flood, game over, reshuffle, building, collapse, the tower's round end.</summary>
 public class GameLoopTests : Play
 {
     static CardBase Tall => Building(c => c.Height >= 2);

@@ -2,7 +2,7 @@ using Bradador.VFX.StylisedWater;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 22, 24 and 25: camera input, water and floaters, the example player and zone.</summary>
+/// <summary>Camera input, water and floaters, the example player and zone.</summary>
 public class SceneTests : Play
 {
     static Vector3 At(string name) => GameObject.Find(name).transform.position;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18-21 and 23: pile views, card detail, the hand's display, readouts and sounds; then the rules under the flood and collapse.</summary>
+/// <summary>Pile views, card detail, the hand's display, readouts and sounds; then the rules under the flood and collapse.</summary>
 public class ScreenTests : Play
 {
     static GameObject[] Views<T>() where T : Component => Engine.Objects.Where(g => g && g.GetComponent<T>() != null).ToArray();
