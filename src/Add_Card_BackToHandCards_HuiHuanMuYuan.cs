@@ -19,9 +19,9 @@ public class Add_Card_BackToHandCards_HuiHuanMuYuan : CardPlay
             if (GameController.Instance.DiscardPile.Contains(card))
             {
                 // Remove takes at most one copy, so at most one card returns to hand.
-                int num = GameController.Instance.DiscardPile.Count;
+                int oldCount = GameController.Instance.DiscardPile.Count;
                 GameController.Instance.DiscardPile.Remove(card);
-                for (int i = num - GameController.Instance.DiscardPile.Count; i > 0; i--)
+                for (int i = oldCount - GameController.Instance.DiscardPile.Count; i > 0; i--)
                 {
                     Skill.PutCardIntoHandCards(card);
                 }

@@ -8,12 +8,12 @@ public class BuSanDeHunPo : CardPlay
         // Increments the counter first, then searches history from newest to oldest for the latest
         // card that is not consumed and replays it.
         CounterHandler.Instance.dealThisTurnCounter_BuSanDeHunPo.AddOne();
-        int num = PlayerState.Instance.CardHistoryEver.Count - 1;
-        if (num < 0) return;
-        CardBase card = PlayerState.Instance.CardHistoryEver[num--];
-        while (card.IsComsumed && num >= 0)
+        int index = PlayerState.Instance.CardHistoryEver.Count - 1;
+        if (index < 0) return;
+        CardBase card = PlayerState.Instance.CardHistoryEver[index--];
+        while (card.IsComsumed && index >= 0)
         {
-            card = PlayerState.Instance.CardHistoryEver[num--];
+            card = PlayerState.Instance.CardHistoryEver[index--];
         }
         if(!card.IsComsumed)
         {

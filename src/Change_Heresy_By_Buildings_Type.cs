@@ -8,14 +8,14 @@ public class Change_Heresy_By_Buildings_Type : CardPlay
     {
         // Counts distinct building card objects ever played, by reference, so repeat plays count
         // once. The result goes to determination.
-        List<CardBase> list = new List<CardBase>();
+        List<CardBase> buildings = new List<CardBase>();
         foreach (CardBase card in PlayerState.Instance.CardHistoryEver)
         {
-            if (card.CardType == CardType.Building && !list.Contains(card))
+            if (card.CardType == CardType.Building && !buildings.Contains(card))
             {
-                list.Add(card);
+                buildings.Add(card);
             }
         }
-        Skill.ChangeDetermination(list.Count);
+        Skill.ChangeDetermination(buildings.Count);
     }
 }

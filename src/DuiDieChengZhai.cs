@@ -14,17 +14,17 @@ public class DuiDieChengZhai : CardPlay
     }
     public override void RealPlay()
     {
-        int num = 0;
+        int ratFloors = 0;
         // Rat floors are counted before building, so the new floor is not included. Each rat floor
         // gives one coin flip.
         foreach (TowerController.TowerFloor towerFloor in TowerController.Instance.FloorList)
         {
             if (Skill.GetCard(towerFloor.floor.card_id)?.RaceType == RaceType.Rat)
             {
-                num++;
+                ratFloors++;
             }
         }
-        for (int i = num; i > 0; i--)
+        for (int i = ratFloors; i > 0; i--)
         {
             // Range(0, 2) yields only 0 or 1, so exactly one of Gold or Heresy is given per floor.
             int value = Random.Range(0, 2);

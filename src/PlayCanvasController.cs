@@ -109,17 +109,17 @@ public class PlayCanvasController : MonoBehaviour
     public void AddCard(CardBase card)
     {
         // LoadCardFace returns null for an unknown card_id, which would make the next line throw.
-        GameObject prefab = ObjectPool.Instance.LoadCardFace(card.card_id);
-        prefab.transform.parent = HandCards.transform;
-        prefab.AddComponent<HandCard>().Index = Cards.Count;
-        Cards.Add(prefab);
+        GameObject cardFace = ObjectPool.Instance.LoadCardFace(card.card_id);
+        cardFace.transform.parent = HandCards.transform;
+        cardFace.AddComponent<HandCard>().Index = Cards.Count;
+        Cards.Add(cardFace);
     }
 
-    public void AddCard(List<CardBase> Cards)
+    public void AddCard(List<CardBase> cards)
     {
-        for (int i = 0; i < Cards.Count; i++)
+        for (int i = 0; i < cards.Count; i++)
         {
-            AddCard(Cards[i]);
+            AddCard(cards[i]);
         }
     }
 

@@ -122,8 +122,8 @@ public class Skill
     {
         // cards must not be empty. The hand card discarded is the first one with the same card_id,
         // not necessarily the same instance.
-        int card = Random.Range(0, cards.Length);
-        DiscardHandCard(GetIndexInHandCards(cards[card]),false);
+        int index = Random.Range(0, cards.Length);
+        DiscardHandCard(GetIndexInHandCards(cards[index]),false);
     }
 
     //return the index of card in handCards
@@ -281,9 +281,9 @@ public class Skill
 
         for (int i = 1; i < card.Height+ ExtraBounsController.Instance.extraHeight; i++)
         {
-           FloorBase GhostFloorBase= Object.Instantiate(card.FloorBuilding);
-           TowerController.Instance.AddFloor(GhostFloorBase,floorBase);
-            floorBase.SonFloors.Add(GhostFloorBase);
+           FloorBase sonFloorBase= Object.Instantiate(card.FloorBuilding);
+           TowerController.Instance.AddFloor(sonFloorBase,floorBase);
+            floorBase.SonFloors.Add(sonFloorBase);
         }
 
         // Rolls repeatedly while the floor at floorIndex can be destroyed. Each success costs 5

@@ -13,9 +13,9 @@ public class YaKongJianLouGe_Floor : CardPlay
         // runs at most once.
         if(GameController.Instance.DiscardPile.Contains(card))
         {
-            int num = GameController.Instance.DiscardPile.Count;
+            int oldCount = GameController.Instance.DiscardPile.Count;
             GameController.Instance.DiscardPile.Remove(card);
-            for(int i = num - GameController.Instance.DiscardPile.Count; i > 0; i--)
+            for(int i = oldCount - GameController.Instance.DiscardPile.Count; i > 0; i--)
             {
                 // ExtraHeresy is set, not added, on the shared card asset.
                 card.ExtraHeresy = heresy;
