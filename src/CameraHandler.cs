@@ -31,10 +31,6 @@ public class CameraHandler : MonoBehaviour
     public float curXAngle;
     public float curYAngle;
     public float curRadius;
-    /// <summary>
-    /// Degrees-to-radians factor, π/180.
-    /// </summary>
-    const float AngleToRadians = 0.017453292f;
     public float rotateSpeed;
     private void Start()
     {
@@ -86,9 +82,9 @@ public class CameraHandler : MonoBehaviour
     {
         if (trackCamera == null) return;
         trackCamera.GetCinemachineComponent<CinemachineTrackedDolly>().m_PathOffset = new Vector3(
-            curRadius * Mathf.Sin(curYAngle * AngleToRadians)*Mathf.Sin(curXAngle * AngleToRadians),
-            curRadius * Mathf.Sin(curYAngle * AngleToRadians) * Mathf.Cos(curXAngle * AngleToRadians),
-            curRadius * Mathf.Cos(curYAngle * AngleToRadians)
+            curRadius * Mathf.Sin(curYAngle * Mathf.Deg2Rad)*Mathf.Sin(curXAngle * Mathf.Deg2Rad),
+            curRadius * Mathf.Sin(curYAngle * Mathf.Deg2Rad) * Mathf.Cos(curXAngle * Mathf.Deg2Rad),
+            curRadius * Mathf.Cos(curYAngle * Mathf.Deg2Rad)
             );
     }
     Tweener RadiusTweener;
