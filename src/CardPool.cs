@@ -106,9 +106,6 @@ public class CardPool : MonoBehaviour
     {
         // When faces at card_offset spacing would span at least 2 * x_clamp, the spacing is
         // squeezed. 25 cards × 60 = 1500 ≥ 1420, so width is 56 and the first card sits at -700.
-        int card_num = enabled_cards.Count;
-        int card_width = card_offset;
-        int total_width = x_clamp;
         print(enabled_cards.Count * card_offset);
         if (enabled_cards.Count * card_offset >= x_clamp * 2) {
             Debug.Log("too many cards");

@@ -324,9 +324,7 @@ public class Skill
     public static int RemoveCardInAllPlace(CardBase card)
     {
         int removeTimes = 0;
-        int CountOld = 0;
-
-       CountOld =  GameController.Instance.HandCards.Count;
+        int CountOld = GameController.Instance.HandCards.Count;
         int handIndex = GameController.Instance.HandCards.IndexOf(card);
         GameController.Instance.HandCards.Remove(card);
         removeTimes+= (CountOld - GameController.Instance.HandCards.Count);
@@ -339,12 +337,10 @@ public class Skill
             }
         }
 
-        CountOld = 0;
-        CountOld = GameController.Instance. DrawPile.Count;
+        CountOld = GameController.Instance.DrawPile.Count;
         GameController.Instance.DrawPile.Remove(card);
         removeTimes += (CountOld - GameController.Instance.DrawPile.Count);
 
-        CountOld = 0;
         CountOld = GameController.Instance.DiscardPile.Count;
         GameController.Instance.DiscardPile.Remove(card);
         removeTimes += (CountOld - GameController.Instance.DiscardPile.Count);

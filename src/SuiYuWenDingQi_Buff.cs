@@ -5,6 +5,5 @@ public class SuiYuWenDingQi_Buff : CardPlay
 {
     public override void RealPlay()
     {
-        int curHeresy = PlayerState.Instance.Heresy;
     }
 }
