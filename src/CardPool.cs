@@ -38,7 +38,7 @@ public class CardPool : MonoBehaviour
     void Update()
     {
         // check if any update
-        if (Enumerable.SequenceEqual(game_controller.HandCards, prev_cards))
+        if (game_controller.HandCards.SequenceEqual(prev_cards))
         {
             return;
         }

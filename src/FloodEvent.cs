@@ -50,7 +50,7 @@ public class FloodEvent : EventBase
         GameController.Instance.ChangeState(GameState.Play);
         // Clamp allows index 4, one past the array end. With level 0, floor 10 and flood 4, the
         // rise is 4 + 3 = 7.
-        FloodUpCount = defaultFlood[UnityEngine.Mathf.Clamp(curLevel + 1, 0, defaultFlood.Length)] + ((TowerController.Instance.curFloor - TowerController.Instance.curFlood) / 2);
+        FloodUpCount = defaultFlood[Mathf.Clamp(curLevel + 1, 0, defaultFlood.Length)] + ((TowerController.Instance.curFloor - TowerController.Instance.curFlood) / 2);
         // 根据当前高度计算下一轮的洪水上涨高度
     }
 
